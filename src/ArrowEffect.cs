@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Loops the x scale between its start value and 0.98 at a constant rate.
+/// </summary>
+public class ArrowEffect : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+		iTween.ScaleTo (gameObject,iTween.Hash("x",0.98, "loopType",iTween.LoopType.pingPong,"speed",0.1f, "easeType", iTween.EaseType.linear));
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+}

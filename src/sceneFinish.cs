@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class scenefinish : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	/// <summary>
+	/// Bounces the object named "next" to its final position and plays both task sounds. When the
+	/// move completes, nexteffect is called by name on this object.
+	/// </summary>
+	public void endscene()
+	{
+		iTween.MoveTo (GameObject.Find("next"), iTween.Hash("x",8.91f,"y",-1.14f,"time",1f, "easetype",iTween.EaseType.easeOutBounce,"oncomplete","nexteffect","oncompletetarget",this.gameObject));
+		GameObject.Find ("task5").GetComponent<AudioSource> ().Play ();
+		GameObject.Find ("task4").GetComponent<AudioSource> ().Play ();
+	}
+	void nexteffect()
+	{
+	}
+	void next()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
