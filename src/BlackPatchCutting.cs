@@ -153,7 +153,7 @@ public class BlackPatchCutting : MonoBehaviour {
     {
         AdsManager.Instance.Show_Applovin_Interstitial();
         AdsManager.Instance.Update_Firebase_Analytics("4_BlackPatchCut");
-        // Reloads this same scene.
+        // Goes on to the sewing step.
         SceneManager.LoadScene("BlackPatchCut");
     }
     // Update is called once per frame

@@ -10,9 +10,8 @@ public class SplahScript : MonoBehaviour {
 	
     void LoadMainMenu ()
     {
-        // Loads "MainMenu", a different name from the one Splash_Script uses; only a scene by this
-        // name will load.
-        SceneManager.LoadScene("MainMenu");
+        // Loads the main menu scene, "MainManue", as Splash_Script does.
+        SceneManager.LoadScene("MainManue");
     }
 	// Update is called once per frame
 	void Update () {

@@ -349,21 +349,34 @@ namespace UnityEngine
 
         static void Remove(Object o)
         {
-            if (o.destroyed) return;
+            if (o is null || o.destroyed) return;
             if (o is GameObject go)
             {
                 foreach (Transform child in go.transform) Remove(child.gameObject);
-                foreach (var c in go.components.ToList()) Remove(c);
+                var parts = go.components.ToList();
+                parts.ForEach(Disable);
+                parts.ForEach(Drop);
                 go.transform.parent = null;
                 Objects.Remove(go);
+                go.destroyed = true;
             }
-            else if (o is Component c)
+            else
             {
-                if (c is MonoBehaviour b && b.enabled && b.gameObject.activeInHierarchy) b.Call("OnDisable");
-                c.gameObject.components.Remove(c);
-                if (c is MonoBehaviour owner) Invokes.RemoveAll(i => i.owner == owner);
+                Disable((Component)o);
+                Drop((Component)o);
             }
-            o.destroyed = true;
+        }
+
+        static void Disable(Component c)
+        {
+            if (c is MonoBehaviour b && b.enabled && b.gameObject.activeInHierarchy) b.Call("OnDisable");
+        }
+
+        static void Drop(Component c)
+        {
+            c.gameObject.components.Remove(c);
+            Invokes.RemoveAll(i => i.owner == c);
+            c.destroyed = true;
         }
 
         /// <summary>
