@@ -66,40 +66,54 @@ public static class Player
         Frame();
     }
 
-    static bool Enabled<T>(string name) where T : Component
+    public static bool Enabled<T>(string name) where T : Component
     {
         var component = GameObject.Find(name).GetComponent<T>();
         return component is Behaviour behaviour ? behaviour.enabled : component is Collider collider ? collider.enabled : (component as Renderer).enabled;
     }
 
+    /// <summary>Chalk, then cutter: one round of the cutting step.</summary>
+    public static void CutRound()
+    {
+        WaitFor("the chalk button", () => Enabled<tk2dButton>("ChockBtn"));
+        Click("ChockBtn");
+        WaitFor("the chalk", () => Still("ChockObj"));
+        Drag("ChockObj", "PatchCollider", () => !Enabled<BoxCollider>("PatchCollider"));
+        WaitFor("the cutter button", () => !Enabled<tk2dButton>("ChockBtn") && Still("CutterBtn"));
+        Click("CutterBtn");
+        WaitFor("the cutter", () => Still("CutterObj"));
+        Drag("CutterObj", "PatchCollider", () => !Enabled<BoxCollider>("CutterObj"));
+    }
+
     public static void Cut()
     {
-        for (int round = 1; round <= 2; round++)
-        {
-            WaitFor("the chalk button", () => Enabled<tk2dButton>("ChockBtn"));
-            Click("ChockBtn");
-            WaitFor("the chalk", () => Still("ChockObj"));
-            Drag("ChockObj", "PatchCollider", () => !Enabled<BoxCollider>("PatchCollider"));
-            WaitFor("the cutter button", () => !Enabled<tk2dButton>("ChockBtn") && Still("CutterBtn"));
-            Click("CutterBtn");
-            WaitFor("the cutter", () => Still("CutterObj"));
-            Drag("CutterObj", "PatchCollider", () => !Enabled<BoxCollider>("CutterObj"));
-        }
+        CutRound();
+        CutRound();
         WaitFor("Next", () => In("NextBtn", 0, -2.5f));
         Click("NextBtn");
     }
 
-    public static void Sew()
+    /// <summary>The thread onto the machine, until the trimmed piece is at the needle.</summary>
+    public static void Thread()
     {
         Click("NalkkiBtn");
         WaitFor("the thread stand", () => Still("NalikiStand"));
         Drag("BlackNaliki", "NalikiCollider", () => Enabled<MeshRenderer>("MachineNalki"));
         WaitFor("the needle", () => Enabled<MeshRenderer>("Pointer"));
-        for (int round = 1; round <= 2; round++)
-        {
-            WaitFor("the wheel", () => Enabled<BoxCollider>("GolChakr"));
-            Hold("GolChakr", 29);
-        }
+    }
+
+    /// <summary>Holds the wheel past its count of 1690 frames.</summary>
+    public static void Wheel()
+    {
+        WaitFor("the wheel", () => Enabled<BoxCollider>("GolChakr"));
+        Hold("GolChakr", 29);
+    }
+
+    public static void Sew()
+    {
+        Thread();
+        Wheel();
+        Wheel();
         WaitFor("Next", () => In("NextBtn", 3.8f, -2));
         Click("NextBtn");
     }
@@ -114,7 +128,7 @@ public static class Player
             WaitFor("the main menu", () => Engine.Scene == "MainManue");
             WaitFor("Play", () => In("Play", -0.72f, -1.97f));
             Click("Play");
-            WaitFor("the balls", () => Engine.Scene == "LevelSelection" && In("Ball_2", 0, -1.97f));
+            WaitFor("the balls", () => Engine.Scene == "LevelSelection" && In("Ball_3", 2, -1.97f));
             Send("LevelManager", "SelectedBall", 2);
             WaitFor("the cutting step", () => Engine.Scene == "SweingScene");
             Cut();

@@ -83,9 +83,9 @@ public static class Scenes
     {
         Make("LevelManager", 0, 0, typeof(LevelHandler));
         Make("LevelHeading", 0, 4, typeof(MeshRenderer), typeof(jellyeffect));
-        Make("Ball_1", -2, -5, typeof(MeshRenderer), typeof(JuiceJelly));
-        Make("Ball_2", 0, -5, typeof(MeshRenderer));
-        Make("Ball_3", 2, -5, typeof(MeshRenderer), typeof(ButtonEffect));
+        Make("Ball_1", -2, -5, typeof(MeshRenderer), typeof(ButtonEffect));
+        Make("Ball_2", 0, -5, typeof(MeshRenderer), typeof(JuiceJelly));
+        Make("Ball_3", 2, -5, typeof(MeshRenderer));
     }
 
     /// <summary>The patch lies at (-1, 0), deeper than the chalk's first box; the marks lie on the path.</summary>
@@ -104,7 +104,7 @@ public static class Scenes
         patch.GetComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 1);
         Hidden("TrimmedPiece", -1, 0);
         var marks = Make("CutterObjsParent", -1, 0);
-        foreach (var x in new[] { -1.8f, -1f, -0.2f })
+        foreach (var x in new[] { -1.8f, -1.2f, -0.6f })
         {
             var mark = Hidden("ChalkMark", x, 0.8f, typeof(BoxCollider));
             mark.tag = "ChakMark";
