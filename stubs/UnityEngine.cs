@@ -46,7 +46,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; private set; }
-        public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
         {
             get { return active && !destroyed && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); }
@@ -86,8 +85,8 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string name { get { return gameObject.name; } }
+        public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
     }
 
@@ -239,7 +238,6 @@ namespace UnityEngine
         public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
         public override bool Equals(object other) { return other is Vector3 v && this == v; }
         public override int GetHashCode() { return 0; }
-        public override string ToString() { return string.Format("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
     }
 
     public struct Color
