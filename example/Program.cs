@@ -20,14 +20,16 @@ public static class Player
             if (Time.time > end) throw new TimeoutException("waited in vain for " + what);
     }
 
-    /// <summary>True when the object has no tween left and stands at x, y.</summary>
-    public static bool In(string name, float x, float y)
+    public static bool Still(string name) { return GameObject.Find(name).GetComponent<iTween>() == null; }
+
+    public static bool At(string name, float x, float y)
     {
-        var go = GameObject.Find(name);
-        return go != null && go.GetComponent<iTween>() == null && Math.Abs(go.transform.position.x - x) < 0.01f && Math.Abs(go.transform.position.y - y) < 0.01f;
+        var position = GameObject.Find(name).transform.position;
+        return Math.Abs(position.x - x) < 0.01f && Math.Abs(position.y - y) < 0.01f;
     }
 
-    public static bool Still(string name) { return GameObject.Find(name).GetComponent<iTween>() == null; }
+    /// <summary>True when the object has no tween left and stands at x, y.</summary>
+    public static bool In(string name, float x, float y) { return Still(name) && At(name, x, y); }
 
     public static void Click(string name)
     {

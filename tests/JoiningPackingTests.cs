@@ -51,7 +51,7 @@ public class JoiningPackingTests
             Assert.False(Play.Shown(ball));
         }
         Player.WaitFor("home", () => Player.In("homebtn", -3.39f, -1.736827f));
-        Assert.True(Player.In("b1_pos", 0.0708f, -2.15f) && Player.In("b4_pos", 0.0708f, -0.43f) && Play.At("reply", 2.492123f, -1.736827f));
+        Assert.True(Player.In("b1_pos", 0.0708f, -2.15f) && Player.In("b4_pos", 0.0708f, -0.43f) && Player.At("reply", 2.492123f, -1.736827f));
         Assert.Contains("btns calling", Play.Text);
         Player.Send("PackingManager", "Btns", 1);
         Play.Loaded("MainManue", "AppLovin: interstitial requested", "event 1_LevelSelection");

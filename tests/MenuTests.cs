@@ -45,7 +45,7 @@ public class MenuTests
     {
         Play.Start("LevelSelection", 0);
         Player.WaitFor("the balls", () => Player.In("Ball_3", 2, -1.97f));
-        Assert.True(Play.At("LevelHeading", 0, 1.22f) && Play.At("Ball_1", -2, -1.97f) && Play.At("Ball_2", 0, -1.97f));
+        Assert.True(Player.At("LevelHeading", 0, 1.22f) && Player.At("Ball_1", -2, -1.97f) && Player.At("Ball_2", 0, -1.97f));
         Player.Send("LevelManager", "SelectedBall", 3);
         Assert.Equal(3, LevelHandler.selectedLevel);
         Play.Loaded("SweingScene", "Unity Ads: skippable ad requested", "event 3_SweingScene");

@@ -36,11 +36,4 @@ static class Play
     }
 
     public static bool Shown(string name) { return Player.Enabled<MeshRenderer>(name); }
-
-    /// <summary>At x, y, for objects that also run a looping effect.</summary>
-    public static bool At(string name, float x, float y)
-    {
-        var position = GameObject.Find(name).transform.position;
-        return Math.Abs(position.x - x) < 0.01f && Math.Abs(position.y - y) < 0.01f;
-    }
 }
