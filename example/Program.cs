@@ -74,13 +74,19 @@ public static class Player
         return component is Behaviour behaviour ? behaviour.enabled : component is Collider collider ? collider.enabled : (component as Renderer).enabled;
     }
 
-    /// <summary>Chalk, then cutter: one round of the cutting step.</summary>
-    public static void CutRound()
+    /// <summary>The chalk button, then the chalk onto the patch.</summary>
+    public static void Chalk()
     {
         WaitFor("the chalk button", () => Enabled<tk2dButton>("ChockBtn"));
         Click("ChockBtn");
         WaitFor("the chalk", () => Still("ChockObj"));
         Drag("ChockObj", "PatchCollider", () => !Enabled<BoxCollider>("PatchCollider"));
+    }
+
+    /// <summary>Chalk, then cutter: one round of the cutting step.</summary>
+    public static void CutRound()
+    {
+        Chalk();
         WaitFor("the cutter button", () => !Enabled<tk2dButton>("ChockBtn") && Still("CutterBtn"));
         Click("CutterBtn");
         WaitFor("the cutter", () => Still("CutterObj"));

@@ -392,8 +392,8 @@ namespace UnityEngine
             contacts = now;
             foreach (var (a, b) in begun)
             {
-                Send(a.gameObject, "OnTriggerEnter", b);
-                Send(b.gameObject, "OnTriggerEnter", a);
+                a.gameObject.SendMessage("OnTriggerEnter", b);
+                b.gameObject.SendMessage("OnTriggerEnter", a);
             }
         }
 
@@ -409,12 +409,6 @@ namespace UnityEngine
             return new Vector3(c.size.x * s.x, c.size.y * s.y, c.size.z * s.z) * 0.5f;
         }
 
-        static void Send(GameObject go, string method, params object[] args)
-        {
-            foreach (var b in go.components.OfType<MonoBehaviour>().ToList())
-                if (!go.destroyed) b.Call(method, args);
-        }
-
         /// <summary>Presses the mouse on the object; it gets OnMouseDown in the next frame.</summary>
         public static void Press(GameObject go) { Point(go.transform.position); pressed = go; down = true; }
 
@@ -427,10 +421,10 @@ namespace UnityEngine
         {
             if (pressed is null) return;
             bool live = pressed.activeInHierarchy && pressed.GetComponent<Collider>()?.enabled == true;
-            if (live && (down || !up)) Send(pressed, down ? "OnMouseDown" : "OnMouseDrag");
+            if (live && (down || !up)) pressed.SendMessage(down ? "OnMouseDown" : "OnMouseDrag");
             down = false;
             if (!up) return;
-            if (live) Send(pressed, "OnMouseUp");
+            if (live) pressed.SendMessage("OnMouseUp");
             pressed = null;
             up = false;
         }

@@ -36,10 +36,7 @@ public class CuttingTests
     public void TheChalkFollowsThePathOnceShowingEachMarkOnceThenTheCutterComesOn()
     {
         Play.Start("SweingScene");
-        Player.WaitFor("the chalk button", () => Player.Enabled<tk2dButton>("ChockBtn"));
-        Player.Click("ChockBtn");
-        Player.WaitFor("the chalk", () => Player.Still("ChockObj"));
-        Player.Drag("ChockObj", "PatchCollider", () => !Player.Enabled<BoxCollider>("PatchCollider"));
+        Player.Chalk();
         Engine.Run(9);
         foreach (Transform mark in GameObject.Find("CutterObjsParent").transform)
             Assert.True(mark.GetComponent<MeshRenderer>().enabled && !mark.GetComponent<BoxCollider>().enabled);
