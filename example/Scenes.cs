@@ -118,7 +118,6 @@ public static class Scenes
         Make("Arrow", 3, 2.5f, typeof(MeshRenderer), typeof(ArrowEffect));
     }
 
-    /// <summary>The wheel comes first, so that its dg is the one that SweingHandler resets.</summary>
     static void Sewing()
     {
         Make("GolChakr", 2, -1, typeof(tk2dSprite), typeof(dg));

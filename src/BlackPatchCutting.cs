@@ -53,8 +53,7 @@ public class BlackPatchCutting : MonoBehaviour {
     void MoveBtnsToScreen ()
     {
         print("ShowBTNS");
-        // Its oncomplete runs AdDragScript again, adding a second dg each time this path runs.
-        iTween.MoveTo(GameObject.Find("ChockObj"), iTween.Hash("x", 9f, "y", 2f, "time", 5.0f, "delay", .0f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "AdDragScript", "oncompletetarget", this.gameObject));//ChockObj
+        iTween.MoveTo(GameObject.Find("ChockObj"), iTween.Hash("x", 9f, "y", 2f, "time", 5.0f, "delay", .0f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "", "oncompletetarget", this.gameObject));//ChockObj
         iTween.MoveTo(GameObject.Find("ChockBtn"), iTween.Hash("x", 3.8f, "y", 1, "time", 5.0f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "", "oncompletetarget", this.gameObject));//button 
         iTween.MoveTo(GameObject.Find("CutterBtn"), iTween.Hash("x", 3.61f, "y", -1f, "time", 5.0f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "", "oncompletetarget", this.gameObject));//button
 
@@ -86,10 +85,8 @@ public class BlackPatchCutting : MonoBehaviour {
 
     void MoveBackGround ()
     {
-        // Both tweens call AdCutterDrag on completion, so it runs twice and adds two more dg
-        // components to the cutter.
-        iTween.MoveTo(GameObject.Find("CutterObj"), iTween.Hash("x", 9f, "y", 2f, "time", 5.0f, "delay", .0f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "AdCutterDrag", "oncompletetarget", this.gameObject));
-        iTween.MoveTo(GameObject.Find("lether_Sheet"), iTween.Hash("x", -10f, "y", 0, "time", 5.0f, "delay", .0f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "AdCutterDrag", "oncompletetarget", this.gameObject));
+        iTween.MoveTo(GameObject.Find("CutterObj"), iTween.Hash("x", 9f, "y", 2f, "time", 5.0f, "delay", .0f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "", "oncompletetarget", this.gameObject));
+        iTween.MoveTo(GameObject.Find("lether_Sheet"), iTween.Hash("x", -10f, "y", 0, "time", 5.0f, "delay", .0f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "", "oncompletetarget", this.gameObject));
         iTween.MoveTo(GameObject.Find("PatchSketch"), iTween.Hash("x", -1f, "y", 6f, "time", 5.0f, "delay", .0f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "", "oncompletetarget", this.gameObject));
         GameObject.Find("TrimmedPiece").GetComponent<MeshRenderer>().enabled = true; //show trimmedPiece
         CuttingPatchMesh(false);

@@ -25,8 +25,8 @@ public class dg : MonoBehaviour {
 
 	void Start()
 	{
-		// Only the first dg to start becomes the static instance; later ones leave it unchanged.
-		if(instance == null)
+		// The wheel's dg is the static instance, which SweingHandler resets after each round.
+		if(name == "GolChakr")
 		{
 			instance = this;
 		}
