@@ -16,7 +16,7 @@ public class BlackPatchCutting : MonoBehaviour {
         InitialStep();
         // Read in Start, so a level chosen after this scene loads is not picked up until it
         // reloads.
-        tmpSelectedLvl = LevelHandler.selectedLevel;
+        selectedLvl = LevelHandler.selectedLevel;
     }
 	void InitialStep () {
         // Objects are found by name each time, so renaming any of them in the scene makes Find
@@ -94,23 +94,23 @@ public class BlackPatchCutting : MonoBehaviour {
         // settle.
         Invoke("CheckLevelCompleted", 5);
     }
-    int tmpCount;
-    int tmpSelectedLvl = 1;
+    int roundCount;
+    int selectedLvl = 1;
     /// <summary>
     /// The first call loads the patch for the selected level and restarts the flow; the second
-    /// shows the next button. tmpCount is never reset, so only two rounds happen.
+    /// shows the next button. roundCount is never reset, so only two rounds happen.
     /// </summary>
     void CheckLevelCompleted ()
     {
-        tmpCount++;
-        if (tmpCount == 1)
+        roundCount++;
+        if (roundCount == 1)
         {
             for (int i=0;i< CuttingArr.Length;i++)
             {
                 CuttingArr[i].SetActive(false);
             }
             // CuttingArr needs more elements than the highest selectedLevel, or this index throws.
-            CuttingArr[tmpSelectedLvl].SetActive(true);
+            CuttingArr[selectedLvl].SetActive(true);
             ResetGameState();
             
         }

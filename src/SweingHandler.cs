@@ -7,26 +7,26 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class SweingHandler : MonoBehaviour
 {
-	public static SweingHandler insatnce;
+	public static SweingHandler instance;
 	public GameObject[] CuttingArr;
 	public GameObject[] pointerArr;
 	private int pointerIndx;
-	private int tmpCount;
-	private int tmpSelectedLvl = 1;
+	private int roundCount;
+	private int selectedLvl = 1;
 
 	void Start ()
 	{
-		if (insatnce == null)
+		if (instance == null)
 		{
-			insatnce = this;
+			instance = this;
 		}
 
 		UpdatePointer ();
 		// Read after the first pointer is shown; until then the field keeps its default of 1.
-		tmpSelectedLvl = LevelHandler.selectedLevel;
+		selectedLvl = LevelHandler.selectedLevel;
 	}
 
-	public void neww_Method ()
+	public void SewingDone ()
 	{
 		Invoke ("CheckLevelCompleted", 2f);
 	}
@@ -35,8 +35,8 @@ public class SweingHandler : MonoBehaviour
 	{
 		// The first call switches pieces and resets the counter; every later call treats the level
 		// as done.
-		tmpCount++;
-		if (tmpCount == 1)
+		roundCount++;
+		if (roundCount == 1)
 		{
 			for (int i = 0; i < CuttingArr.Length; i++)
 			{
@@ -44,8 +44,8 @@ public class SweingHandler : MonoBehaviour
 			}
 			// Index comes straight from the selected level, so CuttingArr needs at least
 			// selectedLevel+1 entries.
-			CuttingArr [tmpSelectedLvl].SetActive (true);
-			Rest_method ();
+			CuttingArr [selectedLvl].SetActive (true);
+			ResetWheel ();
 
 		} else
 		{
@@ -55,7 +55,7 @@ public class SweingHandler : MonoBehaviour
 
 	}
 
-	public void Rest_method ()
+	public void ResetWheel ()
 	{
 		dg.instance.Reset_Counter ();
 		print ("rest here your num_count frmor  dg Script");

@@ -152,7 +152,7 @@ public class dg : MonoBehaviour {
 				GameObject.Find ("PinTop").GetComponent<DownArrowEffect>().enabled = false;
 				GameObject.Find ("Pin").GetComponent<DownArrowEffect>().enabled = false;
 				print ( "Sweing Class _Clled befor");
-				SweingHandler.insatnce.neww_Method ();
+				SweingHandler.instance.SewingDone ();
 				print ( "Sweing Class _Clled");
 				GameObject.Find ("GolChakr").GetComponent<BoxCollider>().enabled = false;
 				num_count = 0;
