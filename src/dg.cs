@@ -8,7 +8,7 @@ using UnityEngine;
 public class dg : MonoBehaviour {
 
 	public static dg instance;
-	bool number;
+	bool wheelHeld;
 	Vector3 screenPoint;
 	Vector3 offset;
 	public Vector3 myPos;
@@ -46,17 +46,14 @@ public class dg : MonoBehaviour {
 		// While GolChakr is held, Update adds one per frame, and reaching 1690 ends the pin
 		// animation.
 		if (name== "GolChakr") {
-			number = true;
-			if(number)
-			{
-				num_count++;
-				print ( "number=="+num_count);
-			} 
+			wheelHeld = true;
+			num_count++;
+			print ( "number=="+num_count);
 
 			if (num_count <= 1690) {
 				iTween.Resume (GameObject.Find ("PinTop"));
 				iTween.Resume (GameObject.Find ("Pin"));
-			} else if (num_count > 1690) {
+			} else {
 				iTween.Pause (GameObject.Find ("PinTop"));
 				iTween.Pause (GameObject.Find ("Pin"));
 			}
@@ -161,7 +158,7 @@ public class dg : MonoBehaviour {
 			iTween.Pause (GameObject.Find ("PinTop"));
 			iTween.Pause (GameObject.Find ("Pin"));
 			GameObject.Find ("TrimmedPiece").GetComponent<Animator> ().enabled = false;
-			number = false;
+			wheelHeld = false;
 		}
 
 		if(ActionUpEvent != null)
@@ -183,7 +180,7 @@ public class dg : MonoBehaviour {
 	{
 		// The counter counts frames, not seconds, so how long 1690 takes depends on the frame
 		// rate.
-		if(number == true)
+		if(wheelHeld)
 		{
 			num_count++;
 		}
