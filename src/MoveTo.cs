@@ -7,12 +7,12 @@ public class MoveTo : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// A one-shot move to X,Y that leaves z unchanged. When it finishes, oncompltefunction is
-	/// invoked by name on obj.
+	/// A one-shot move to X,Y that leaves z unchanged. When it finishes, oncompleteFunction is
+	/// invoked by name on oncompleteTarget.
 	/// </summary>
-	public void Moveto(GameObject gameobjectname,float X,float Y,float time, float delaytime,iTween.EaseType easingEffect, string oncompltefunction,GameObject obj)
+	public void Moveto(GameObject target,float X,float Y,float time, float delaytime,iTween.EaseType easingEffect, string oncompleteFunction,GameObject oncompleteTarget)
 	{
-		iTween.MoveTo(gameobjectname, iTween.Hash ("x", X, "y", Y, "time", time, "delay",delaytime, "easetype",easingEffect, "oncomplete", oncompltefunction,"oncompletetarget", obj));
+		iTween.MoveTo(target, iTween.Hash ("x", X, "y", Y, "time", time, "delay",delaytime, "easetype",easingEffect, "oncomplete", oncompleteFunction,"oncompletetarget", oncompleteTarget));
 	}
 	// Update is called once per frame
 	void Update () {
