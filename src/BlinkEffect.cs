@@ -4,8 +4,6 @@ using UnityEngine;
 
 public class BlinkEffect : MonoBehaviour {
 
-    private float time;
-
 	void Start () {
         StartCoroutine(blinkEffect()) ;
 	}
@@ -20,12 +18,10 @@ public class BlinkEffect : MonoBehaviour {
     IEnumerator blinkEffect()
     {
         gameObject.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-        time = Random.Range(2f, 4f);
-        yield return new WaitForSeconds(time) ;
+        yield return new WaitForSeconds(Random.Range(2f, 4f)) ;
 
         gameObject.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
-        time = Random.Range(0.5f, 1f);
-        yield return new WaitForSeconds(time);
+        yield return new WaitForSeconds(Random.Range(0.5f, 1f));
 
         StartCoroutine(blinkEffect()) ;
     }
