@@ -39,7 +39,6 @@ public class Joining_Script : MonoBehaviour
             {
                 GameObject.Find("boll3_pos").GetComponent<MeshRenderer>().enabled = true;
                 GameObject.Find("boll3").GetComponent<MeshRenderer>().enabled = false;
-                GameObject.Find("boll3").GetComponent<MeshRenderer>().enabled = false;
                 iTween.MoveTo(GameObject.Find("claw_items"), iTween.Hash("x", -5.89f, "y", -0.98f, "time", 5.0f, "easetype", iTween.EaseType.easeInOutElastic, "oncomplete", "Nxt_Btn", "oncompletetarget", this.gameObject));
             }
         }
